@@ -5,6 +5,9 @@ using System.Runtime.InteropServices;
 
 public static class Win32API 
 {	
+	public const int SW_HIDE = 0;
+	public const int SW_SHOW = 5;
+
 	[DllImport("QpU3DSupport", EntryPoint = "SetIcon", CharSet = CharSet.Auto)]
 	public static extern void SetIcon(IntPtr hWnd, string FileName);
 

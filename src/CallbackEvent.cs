@@ -1,0 +1,4 @@
+/// <summary>
+/// Listener of a Tick.
+/// </summary>
+public delegate void CallbackEvent();

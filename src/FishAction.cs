@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FishAction : MonoBehaviour {
+
+    public bool isDie = false;
+}

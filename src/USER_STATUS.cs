@@ -1,0 +1,8 @@
+public enum USER_STATUS
+{
+	US_FREE,
+	US_SIT,
+	US_READY,
+	US_PLAYING,
+	US_OFFLINE
+}
