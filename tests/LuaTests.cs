@@ -1,24 +1,16 @@
-using System;
-using System.IO;
-using UnityEngine;
 using Xunit;
 
 public class LuaTests
 {
-    private readonly string m_Log;
-
     public LuaTests()
     {
         Setup.Reset();
-        LuaConst.luaDir = Path.Combine(Setup.HallPath, "LuaTest" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(LuaConst.luaDir);
-        m_Log = Path.Combine(LuaConst.luaDir, "calls.txt").Replace('\\', '/');
     }
 
-    /// <summary>A Main.lua whose functions write "name tag: bytes" lines to a file.</summary>
-    private void WriteMain(params string[] functions)
+    /// <summary>Lua functions that write "name tag: bytes" lines.</summary>
+    private static string Recorders(params string[] functions)
     {
-        string script = "local log = io.open([[" + m_Log + "]], 'a')\n";
+        string script = string.Empty;
         foreach (string name in functions)
         {
             script += "function " + name + "(tag, buf)\n"
@@ -27,44 +19,36 @@ public class LuaTests
                 + "  log:write('" + name + " ' .. tag .. ':' .. s .. '\\n') log:flush()\n"
                 + "end\n";
         }
-        File.WriteAllText(Path.Combine(LuaConst.luaDir, "Main.lua"), script);
-    }
-
-    private string[] Calls()
-    {
-        return File.Exists(m_Log) ? File.ReadAllLines(m_Log) : new string[0];
+        return script;
     }
 
     [Fact]
     public void ReadyAndGameMessagesReachLuaThroughCanvasUpdate()
     {
-        WriteMain("ServerPack", "OnGameMessage");
-        new GameObject("lua").AddComponent<UnityToLua>().InitLua();
+        string log = Setup.StartLua(Recorders("ServerPack", "OnGameMessage"));
 
         ParseRecv.OnRecv(6, Setup.Id(5));
         ParseRecv.OnRecv(17, new byte[] { 0, 9, 1, 2, 3 });
-        PlayerLoop.Step();
+        UnityEngine.PlayerLoop.Step();
 
         // BRIVEBEX.UserGameReady { user_id = 5 } is field 1, varint 5.
-        Assert.Equal(new[] { "ServerPack 10005: 8 5", "OnGameMessage 9: 1 2 3" }, Calls());
+        Assert.Equal(new[] { "ServerPack 10005: 8 5", "OnGameMessage 9: 1 2 3" }, Setup.Lines(log));
     }
 
     [Fact]
     public void PacketsWaitForInitLuaAndAMissingFunctionIsSkipped()
     {
-        WriteMain("OnGameMessage");
         ProtoBuffer.LuaGetData = null;
         ParseRecv.OnRecv(17, new byte[] { 0, 1, 10 });
         ParseRecv.OnRecv(6, Setup.Id(5));
         ParseRecv.OnRecv(17, new byte[] { 0, 2, 20 });
-        PlayerLoop.Step();
-        Assert.Empty(Calls());
+        UnityEngine.PlayerLoop.Step();
         Assert.Equal(3, CanvasCode.g_GameData.Count);
 
-        new GameObject("lua").AddComponent<UnityToLua>().InitLua();
-        PlayerLoop.Step();
+        string log = Setup.StartLua(Recorders("OnGameMessage"));
+        UnityEngine.PlayerLoop.Step();
 
-        Assert.Equal(new[] { "OnGameMessage 1: 10", "OnGameMessage 2: 20" }, Calls());
+        Assert.Equal(new[] { "OnGameMessage 1: 10", "OnGameMessage 2: 20" }, Setup.Lines(log));
         Assert.Empty(CanvasCode.g_GameData);
     }
 }

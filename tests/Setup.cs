@@ -49,6 +49,25 @@ public static class Setup
         CanvasCode.g_GameData.Clear();
     }
 
+    /// <summary>
+    /// Writes a Main.lua of these functions into a new LuaConst.luaDir and runs UnityToLua.InitLua;
+    /// the functions may write lines with log:write. Gives the log file's path.
+    /// </summary>
+    public static string StartLua(string functions)
+    {
+        LuaConst.luaDir = Path.Combine(HallPath, "Lua" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(LuaConst.luaDir);
+        string log = Path.Combine(LuaConst.luaDir, "calls.txt").Replace('\\', '/');
+        File.WriteAllText(Path.Combine(LuaConst.luaDir, "Main.lua"), "local log = io.open([[" + log + "]], 'a')\n" + functions);
+        new GameObject("lua").AddComponent<UnityToLua>().InitLua();
+        return log;
+    }
+
+    public static string[] Lines(string file)
+    {
+        return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+    }
+
     public static byte[] Name(string name)
     {
         byte[] buf = new byte[GameDef.NAME_LEN];
