@@ -72,6 +72,11 @@ namespace LANRIREN
         }
         private long _SubScore = default(long);
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"SubScore", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(long))]
+        public long SubScore_
+        {
+            get { return _SubScore; }
+            set { _SubScore = value; }
+        }
         private long _BulletScore = default(long);
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"BulletScore", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(long))]
         public long BulletScore
