@@ -258,12 +258,12 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
-        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal List<Coroutine> coroutines = new List<Coroutine>();
 
         internal void ResetState()
         {
             awoken = started = false;
-            typeof(MonoBehaviour).GetField("coroutines", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, new List<Coroutine>());
+            coroutines = new List<Coroutine>();
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
