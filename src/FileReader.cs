@@ -128,7 +128,7 @@ public class FileReader
 			// '='.
 			if (strLine.Contains(".短语"))
 			{
-				string[] strs = strLine.Split(new char[] { '=' });
+				string[] strs = strLine.Split(new char[] { '=' }, 2);
 				if (strs.Length > 1)
 				{
 					list.Add(strs[1].Trim());

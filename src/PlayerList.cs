@@ -74,7 +74,7 @@ public class PlayerList : MonoBehaviour {
 			return;
 		}
 		int itempos = TUI.itempos;
-		item [TUI.itempos].SetActive (false);
+		item [this.itempos - 1].SetActive (false);
 
 		if (itempos < this.itempos - 1) {
 			for (int i = 1; i < this.itempos; i++) {
@@ -83,6 +83,7 @@ public class PlayerList : MonoBehaviour {
 						UserInfoData.getInstance.otherUserInfo [j].itempos = itempos + i - 1;
 						Text textinfo = item [UserInfoData.getInstance.otherUserInfo [j].itempos].transform.FindChild ("playername").GetComponent<Text> ();
 						textinfo.text = UserInfoData.getInstance.otherUserInfo [j].userName;
+						item [itempos + i - 1].GetComponent<PlayerListItem> ().SetDataBaseID (UserInfoData.getInstance.otherUserInfo [j].dataBaseID);
 						break;
 					}
 				}
