@@ -22,22 +22,24 @@ public class LogManager
     }
     public void WriteLogFile(LogType Type,string input, params object[] Params)
     {
+        string line = input;
         try
         {
             // An unset path throws on purpose so the message falls through to the general
             // application log below.
+            line = string.Format(input, Params);
             if (!string.IsNullOrEmpty(m_sFile))
-                AppLogProxy.AppLog.WriteLogFile(BuildLogFile(Type), string.Format(input, Params));
+                AppLogProxy.AppLog.WriteLogFile(BuildLogFile(Type), line);
             else
                 throw new Exception();
         }
         catch
         {
-            // Any failure, including a bad format string, ends here; a second failure is
-            // swallowed, so the message is dropped silently.
+            // Any failure ends here; a bad format string writes the unformatted input. A second
+            // failure is swallowed, so the message is dropped silently.
             try
             {
-                BriveBex.Core.Log.AppLogProxy.AppLog.WriteLog<LogManager>(string.Format(input, Params));
+                BriveBex.Core.Log.AppLogProxy.AppLog.WriteLog<LogManager>(line);
             }
             catch { }
         }

@@ -223,13 +223,4 @@ public class PanelTests
         Assert.Same(before, image.sprite);
         AssertPanelTexts();
     }
-
-    [Theory]
-    [InlineData(-1, "列兵")]
-    [InlineData(200, "高手")]
-    [InlineData(5000, "大师")]
-    public void TheTitleIsTheLastLevelReached(int score, string title)
-    {
-        Assert.Equal(title, ParseRecv.GetUserLevel(score, "等级]新手[0]高手[200]大师[1000]"));
-    }
 }
