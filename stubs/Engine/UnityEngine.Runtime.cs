@@ -211,8 +211,9 @@ namespace UnityEngine
         /// <summary>By path, or by file name with or without its extension.</summary>
         public Object LoadAsset(string name, Type type)
         {
-            string path = GetAllAssetNames().FirstOrDefault(n => n == name)
-                ?? GetAllAssetNames().FirstOrDefault(n => Path.GetFileName(n) == name || Path.GetFileNameWithoutExtension(n) == name);
+            string[] names = GetAllAssetNames();
+            string path = names.FirstOrDefault(n => n == name)
+                ?? names.FirstOrDefault(n => Path.GetFileName(n) == name || Path.GetFileNameWithoutExtension(n) == name);
             if (path == null)
                 return null;
             string file = Path.Combine(m_Folder, path);
