@@ -69,8 +69,9 @@ public class UnityToLua : MonoBehaviour
             {
                 continue;
             }
+            Transform parent = GameObject.Find(parentPath).transform;
             GameObject obj = Instantiate(asset);
-            obj.transform.SetParent(GameObject.Find(parentPath).transform, false);
+            obj.transform.SetParent(parent, false);
             RectTransform rt = obj.GetComponent<RectTransform>();
             rt.anchoredPosition3D = position;
             rt.localScale = scale;

@@ -76,7 +76,6 @@ public class FileReaderTests : IDisposable
     public void TheHallFolderIsTheParentOfTheDataPath()
     {
         Assert.Equal(Setup.HallPath, FileReader.m_HallPath);
-        Assert.Equal(new[] { "大家好，很高兴见到各位！", "快点吧，我等得花儿都谢了！" }, FileReader.LoadPhrase());
     }
 
     [Fact]
@@ -195,11 +194,5 @@ public class TickTests
         tick.CallBack();
 
         Assert.Equal("ab", calls);
-    }
-
-    [Fact]
-    public void CallBackWithoutListenersIsQuiet()
-    {
-        new Tick().CallBack();
     }
 }

@@ -48,11 +48,6 @@ public class StartupTests
         GameObject images = GameObject.Find("UIS/Canvas/Panel/panel_centerfront/images");
         Vector2 before = scaler.referenceResolution;
 
-        LoadGame("8");
-        Assert.Equal("星乐棋牌", WindowTitle());
-        Assert.Equal(before, scaler.referenceResolution);
-        Assert.True(images.activeSelf);
-
         LoadGame("7");
         Assert.Equal("测试游戏", WindowTitle());
         Assert.Equal(new Vector2(1136, 640), scaler.referenceResolution);

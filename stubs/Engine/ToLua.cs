@@ -1,6 +1,5 @@
 // Stand-in for tolua# (LuaConst and LuaInterface): the few parts that the frame calls, handing
 // the Lua work on to the NLua package.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -35,7 +34,7 @@ namespace LuaInterface
         }
     }
 
-    public class LuaState : IDisposable
+    public class LuaState
     {
         private readonly NLua.Lua m_Lua = new NLua.Lua();
         private readonly List<string> m_SearchPaths = new List<string>();
@@ -85,11 +84,6 @@ namespace LuaInterface
         {
             NLua.LuaFunction func = m_Lua[name] as NLua.LuaFunction;
             return func == null ? null : new LuaFunction(func);
-        }
-
-        public void Dispose()
-        {
-            m_Lua.Dispose();
         }
     }
 

@@ -77,13 +77,11 @@ namespace UnityEngine
         public static Resolution currentResolution = new Resolution { width = 1920, height = 1080 };
         public static int width;
         public static int height;
-        public static bool fullScreen;
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             Screen.width = width;
             Screen.height = height;
-            fullScreen = fullscreen;
         }
     }
 
@@ -91,7 +89,6 @@ namespace UnityEngine
     {
         public static void Log(object message) { Console.WriteLine(message); }
         public static void LogFormat(string format, params object[] args) { Console.WriteLine(format, args); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
@@ -134,7 +131,6 @@ namespace UnityEngine
         private static readonly Dictionary<string, string> s_Values = new Dictionary<string, string>();
 
         public static void SetString(string key, string value) { s_Values[key] = value; }
-        public static string GetString(string key) { return s_Values.TryGetValue(key, out string v) ? v : string.Empty; }
     }
 
     public static class Resources
@@ -145,8 +141,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public byte[] bytes;
-
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
     }
 
     public class Texture2D : Object
@@ -159,12 +153,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture;
-        public Rect rect;
-        public Vector2 pivot;
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture.name };
+            return new Sprite { texture = texture, name = texture.name };
         }
     }
 

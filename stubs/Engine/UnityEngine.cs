@@ -16,24 +16,13 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            if (original is GameObject go)
-                return GameObject.Clone(go) as T;
-            var comp = original as Component;
-            int index = comp.gameObject.components.IndexOf(comp);
-            return GameObject.Clone(comp.gameObject).components[index] as T;
+            return GameObject.Clone(original as GameObject) as T;
         }
 
         public static void Destroy(Object obj)
         {
             if (obj is GameObject go)
                 go.DestroyTree();
-            else if (obj is Component c && !(c is Transform))
-            {
-                if (c is MonoBehaviour b && c.gameObject.activeInHierarchy && b.enabled)
-                    PlayerLoop.Call(b, "OnDisable");
-                c.gameObject.components.Remove(c);
-                PlayerLoop.behaviours.Remove(c as MonoBehaviour);
-            }
         }
 
         /// <summary>The components of that type on active objects, in the order they were made.</summary>
@@ -61,8 +50,6 @@ namespace UnityEngine
         {
             get { return m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
@@ -429,8 +416,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get { return m_Parent; } set { SetParent(value); } }
-        public int childCount { get { return m_Children.Count; } }
-        public Transform GetChild(int index) { return m_Children[index]; }
         public IEnumerator GetEnumerator() { return m_Children.ToList().GetEnumerator(); }
         internal Transform[] ToArray() { return m_Children.ToArray(); }
 
