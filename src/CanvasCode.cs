@@ -125,13 +125,16 @@ public partial class CanvasCode : MonoBehaviour {
 		str = str.Replace("< font", "<");
 		str = str.Replace("</font", "</color");
 
-		// An opening font tag with no closing one keeps only what follows the first "ml>" and gets
-		// a closing color tag and newline appended.
+		// An opening font tag with no closing one keeps only what follows the first "ml>" (all of
+		// it when there is none) and gets a closing color tag and newline appended.
 		if (start && !end)
 		{
 			str = str.Replace("<b>", string.Empty);
-			index = str.IndexOf("ml>")+3;
-			str = str.Substring(index);
+			index = str.IndexOf("ml>");
+			if (index > -1)
+			{
+				str = str.Substring(index + 3);
+			}
 			str += "</color>\n";
 		}
 		
@@ -445,6 +448,7 @@ public partial class CanvasCode : MonoBehaviour {
 			Texture2D texture2D = www.texture;
 			img.texture = texture2D;
 		}
+		www.Dispose();
 	}
 
 	void OnUrlClick(string url)

@@ -74,12 +74,15 @@ public class FileReader
         StreamReader sr = null;
         sr = File.OpenText(path + "/" + name);
         string line;
-        while ((line = sr.ReadLine()) != null)
+        using (sr)
         {
-            list.Add(line);
+            while ((line = sr.ReadLine()) != null)
+            {
+                list.Add(line);
+            }
+            sr.Close();
+            sr.Dispose();
         }
-        sr.Close();
-        sr.Dispose();
         return list;
     }
 
@@ -95,13 +98,16 @@ public class FileReader
         StreamReader sr = null;
 		sr = File.OpenText(m_HallPath + "/U3DParam");
 		string line = string.Empty;
-		while ((line = sr.ReadLine()) != null)
+		using (sr)
 		{
-			// Only the first line is read; an empty file returns null.
-			break;
+			while ((line = sr.ReadLine()) != null)
+			{
+				// Only the first line is read; an empty file returns null.
+				break;
+			}
+			sr.Close();
+			sr.Dispose();
 		}
-		sr.Close();
-		sr.Dispose();
 
 		// The parameter file is deleted after reading, so the command line can be read only once.
 		File.Delete(sPath);
@@ -118,26 +124,28 @@ public class FileReader
 			return list;
 		}
 
-		FileStream file = new FileStream(m_HallPath + "/frame_res1.ini", FileMode.OpenOrCreate, FileAccess.Read);
-		// The phrase file is read as GB2312 text.
-		StreamReader streamReader = new StreamReader(file, Encoding.GetEncoding("GB2312"));
-		while(streamReader.Peek() != -1)
+		using (FileStream file = new FileStream(m_HallPath + "/frame_res1.ini", FileMode.OpenOrCreate, FileAccess.Read))
 		{
-			string strLine = streamReader.ReadLine().Trim();
-			// Only lines holding the phrase key count, and the phrase is the text after the first
-			// '='.
-			if (strLine.Contains(".短语"))
+			// The phrase file is read as GB2312 text.
+			StreamReader streamReader = new StreamReader(file, Encoding.GetEncoding("GB2312"));
+			while(streamReader.Peek() != -1)
 			{
-				string[] strs = strLine.Split(new char[] { '=' }, 2);
-				if (strs.Length > 1)
+				string strLine = streamReader.ReadLine().Trim();
+				// Only lines holding the phrase key count, and the phrase is the text after the first
+				// '='.
+				if (strLine.Contains(".短语"))
 				{
-					list.Add(strs[1].Trim());
+					string[] strs = strLine.Split(new char[] { '=' }, 2);
+					if (strs.Length > 1)
+					{
+						list.Add(strs[1].Trim());
+					}
 				}
 			}
-		}
 
-		streamReader.Close();
-		streamReader.Dispose();
+			streamReader.Close();
+			streamReader.Dispose();
+		}
 		return list;
     }
 
@@ -153,26 +161,28 @@ public class FileReader
 			return ret;
 		}
 
-        FileStream file = new FileStream(m_HallPath + filename, FileMode.OpenOrCreate, FileAccess.Read);
-        StreamReader streamReader = new StreamReader(file, Encoding.GetEncoding("GB2312"));
-        while (streamReader.Peek() != -1)
+        using (FileStream file = new FileStream(m_HallPath + filename, FileMode.OpenOrCreate, FileAccess.Read))
         {
-            string strLine = streamReader.ReadLine().Trim();
-			// Takes the first line that contains the key and starts with the key's first
-			// character; the value is everything after the first '='.
-			if (strLine.Contains(value) && strLine[0] == value[0])
+            StreamReader streamReader = new StreamReader(file, Encoding.GetEncoding("GB2312"));
+            while (streamReader.Peek() != -1)
             {
-				int pos = strLine.IndexOf('=');
-				if (pos > -1)
-				{
-					ret = strLine.Substring(pos + 1);
-				}
-				break;
+                string strLine = streamReader.ReadLine().Trim();
+				// Takes the first line that contains the key and starts with the key's first
+				// character; the value is everything after the first '='.
+				if (strLine.Contains(value) && strLine[0] == value[0])
+                {
+					int pos = strLine.IndexOf('=');
+					if (pos > -1)
+					{
+						ret = strLine.Substring(pos + 1);
+					}
+					break;
+                }
             }
-        }
 
-        streamReader.Close();
-        streamReader.Dispose();
+            streamReader.Close();
+            streamReader.Dispose();
+        }
 		return ret;
     }
 }

@@ -33,6 +33,15 @@ public class UserInfoPanel : MonoBehaviour {
 	
 	}
 
+    // A destroyed panel stops receiving user-info updates.
+    void OnDestroy()
+    {
+        if (ParseRecv.OnUpdateUserInfo == UpDateUserInfo)
+        {
+            ParseRecv.OnUpdateUserInfo = null;
+        }
+    }
+
     void UpDateUserInfo()
     {
         StartCoroutine(Refresh());
@@ -52,6 +61,7 @@ public class UserInfoPanel : MonoBehaviour {
             Sprite sprite = Sprite.Create(texture, new Rect(0, 0, 77, 77), new Vector2(0.5f, 0.5f));
             imageFace.sprite = sprite;
         }
+        www.Dispose();
 
         // The text fields are updated even when the avatar fails to load, so a bad face file
         // leaves the old picture with new text.

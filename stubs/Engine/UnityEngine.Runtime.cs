@@ -281,6 +281,9 @@ namespace UnityEngine
                 texture = new Texture2D(File.ReadAllBytes(url.Substring(scheme.Length))) { name = Path.GetFileNameWithoutExtension(url) };
             isDone = true;
         }
+
+        // The file is read whole when the request is made, so nothing is left to release.
+        public void Dispose() { }
     }
 
     public class ParticleSystem : Component
