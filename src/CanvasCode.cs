@@ -360,7 +360,7 @@ public partial class CanvasCode : MonoBehaviour {
 					switch (mChartList[i].Cmt)
 					{
 						case ChartMsgType.CMT_TEXT:
-							go =  Instantiate(ItemText) as GameObject;
+							go = Instantiate(ItemText);
 							go.transform.SetParent(ParentTransform, false);
 							go.name = "ChartTxt_" + this.ChartIndex;
 							this.ChartIndex++;
@@ -368,7 +368,7 @@ public partial class CanvasCode : MonoBehaviour {
 							t.text = mChartList[i].Msg;
 							break;
 						case ChartMsgType.CMT_URL:
-							go = Instantiate(ItemUrl) as GameObject;
+							go = Instantiate(ItemUrl);
 							go.transform.SetParent(ParentTransform, false);
 							go.name = "ChartUrl_" + this.ChartIndex;
 							this.ChartIndex++;
@@ -381,7 +381,7 @@ public partial class CanvasCode : MonoBehaviour {
 							t2.text = mChartList[i].Msg;
 							break;
 						case ChartMsgType.CMT_IMAGE:
-							go = Instantiate(ItemImage) as GameObject;
+							go = Instantiate(ItemImage);
 							go.transform.SetParent(ParentTransform, false);
 							go.name = "ChartImg_" + this.ChartIndex;
 							this.ChartIndex++;

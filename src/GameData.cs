@@ -22,11 +22,11 @@ public class GameData
 	/// </summary>
 	public static int FindUserInfoByUserID(UInt16 uID)
 	{
-		for (UInt32 i = 0; i < m_UserInfoList.Count; i++)
+		for (int i = 0; i < m_UserInfoList.Count; i++)
 		{
-            if (m_UserInfoList[(int)i].wUserID == uID)
+            if (m_UserInfoList[i].wUserID == uID)
             {
-                return (int)i;
+                return i;
             }
 		}
 		return -1;
@@ -38,15 +38,15 @@ public class GameData
 	public static bool UpdateUserStatus(UInt16 uID, Int32 nState)
     {
         bool flag = false;
-        for (UInt32 i = 0; i < m_UserInfoList.Count; i++)
+        for (int i = 0; i < m_UserInfoList.Count; i++)
         {
-            if (m_UserInfoList[(int)i].wUserID == uID)
+            if (m_UserInfoList[i].wUserID == uID)
             {
                 // The entry is read, changed and written back, which is needed if the type is a
                 // struct.
-                GameDef.USER_INFO var = m_UserInfoList[(int)i];
+                GameDef.USER_INFO var = m_UserInfoList[i];
                 var.nState = nState;
-                m_UserInfoList[(int)i] = var;
+                m_UserInfoList[i] = var;
                 flag = true;
 				// Fires once for every matching entry, passing the chair found for that user.
 				TranslateToGame.PlayerStateChanged(GetChair(uID), nState);
@@ -60,11 +60,11 @@ public class GameData
 	/// </summary>
 	public static int GetChair(UInt16 uID)
 	{
-		for (UInt32 i = 0; i < m_UserInfoList.Count; i++)
+		for (int i = 0; i < m_UserInfoList.Count; i++)
 		{
-			if (m_UserInfoList[(int)i].wUserID == uID)
+			if (m_UserInfoList[i].wUserID == uID)
 			{
-				return m_UserInfoList[(int)i].cChair;
+				return m_UserInfoList[i].cChair;
 			}
 		}
 		// Returns 0 for an unknown user, the same value as a real chair 0.

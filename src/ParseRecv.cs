@@ -29,7 +29,7 @@ public class ParseRecv{
 		}
 		byte[] data = byData;
 		int nLen = data.Length;
-		switch((int)CmdID)
+		switch(CmdID)
 		{
 		case 1:
 			OnRecvMyInfo(data, nLen);
@@ -142,7 +142,7 @@ public class ParseRecv{
 			// userSelf.
 			GameData.g_stMyselfInfo = (GameDef.PLAYER_INFO)PublicTools.Converter.BytesToStruct2(data, typeof(GameDef.PLAYER_INFO));
 			string szUser = PublicTools.Converter.GetGBStr(GameData.g_stMyselfInfo.szUserName);
-			TranslateToGame.UserInfo((int)GameData.g_stMyselfInfo.wUserID, szUser);
+			TranslateToGame.UserInfo(GameData.g_stMyselfInfo.wUserID, szUser);
 		}
 	}
 

@@ -12,7 +12,7 @@ public class UITweenRotation : MonoBehaviour
     public TweenType playType;
     public Vector3 tagetRotation;
     public AnimationCurve curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
-    [Range(0,2)]public float Speed = (float)0.5;
+    [Range(0,2)]public float Speed = 0.5f;
     public bool IgnoreTimeScale = true;
     public bool finishDestroy = false;
 

@@ -10,7 +10,7 @@ public class UITweenScale : MonoBehaviour
     public TweenType playType;
     public Vector3 tagetScale;
     public AnimationCurve curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
-    [Range(0,2)]public float Speed = (float)0.5;
+    [Range(0,2)]public float Speed = 0.5f;
     public bool IgnoreTimeScale = true;
     public bool finishDestroy = false;
 

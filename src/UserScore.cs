@@ -138,7 +138,7 @@ public class UserScore
                     return 0;
                 }
                 // Returns a percentage in the range 0 to 100, not a fraction.
-                return ((float)GetWinCount() / (float)(GetTotalCount()) * 100);
+                return ((float)GetWinCount() / GetTotalCount() * 100);
             case 1:
                 // For kind 1 draws are left out of the rate, so 6 wins, 2 losses and 2 draws give
                 // 6 / 8 * 100 = 75.
@@ -146,7 +146,7 @@ public class UserScore
                 {
                     return 0;
                 }
-                return ((float)GetWinCount() / (float)(GetTotalCount() - m_info.lScoreBuf[3]) * 100);
+                return ((float)GetWinCount() / (GetTotalCount() - m_info.lScoreBuf[3]) * 100);
             case 2:
                 return 0;
             default:
@@ -179,7 +179,7 @@ public class UserScore
                 }
                 // Kind 1 adds escapes to the total, so 1 escape in 9 other games gives 1 / 10 *
                 // 100 = 10.
-                return ((float)m_info.lScoreBuf[4] / (float)(max(1, GetTotalCount()+m_info.lScoreBuf[4])) * 100);
+                return ((float)m_info.lScoreBuf[4] / max(1, GetTotalCount()+m_info.lScoreBuf[4]) * 100);
             case 2:
                 if(GetTotalCount() == 0)
                 {
@@ -187,7 +187,7 @@ public class UserScore
                 }
                 // Kind 2 divides escapes by games plus escapes; max(1, ...) keeps the divisor from
                 // reaching zero.
-                return (float)m_info.lScoreBuf[2] / (float)(max(1, m_info.lScoreBuf[1] + m_info.lScoreBuf[2])) * 100;
+                return (float)m_info.lScoreBuf[2] / max(1, m_info.lScoreBuf[1] + m_info.lScoreBuf[2]) * 100;
             default:
                 return 0;
         }
