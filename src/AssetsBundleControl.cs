@@ -38,7 +38,7 @@ public class AssetsBundleControl : MonoBehaviour
                     using (StreamReader reader = new StreamReader(stream))
                     {
                         string txt = reader.ReadToEnd();
-                        Commands = txt.Split(' ').ToList().Where(x => (!(x == null || string.IsNullOrEmpty(x.ToString())))).ToArray();
+                        Commands = txt.Split(' ').Where(x => !string.IsNullOrEmpty(x)).ToArray();
                     }
                 }
             }

@@ -322,7 +322,7 @@ public partial class CanvasCode : MonoBehaviour {
 		if (dropobj != null)
 		{
 			//拿到Dropdown控件
-			Dropdown dropdown = GameObject.Find("Dropdown-ltshuru").GetComponent<Dropdown>();
+			Dropdown dropdown = dropobj.GetComponent<Dropdown>();
 			if (dropdown != null)
 			{
 				//添加本地快捷短语

@@ -15,8 +15,7 @@ public class DropDown_Code : MonoBehaviour {
 	public void OnValueChanged(Dropdown Drop)
 	{
 		print(Drop.captionText.text);
-		Text t11 = Drop.captionText;
 		// Copies the selected option's text into the caption by hand.
-		t11.text = Drop.options[Drop.value].text;
+		Drop.captionText.text = Drop.options[Drop.value].text;
 	}
 }

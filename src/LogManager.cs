@@ -55,8 +55,7 @@ public class LogManager
             Type,DateTime.Now.ToString("yyyyMMdd"),
             oInfo.Extension);
 
-        string sPath = Path.Combine(oInfo.DirectoryName, sFileName);
-        return sPath;
+        return Path.Combine(oInfo.DirectoryName, sFileName);
     }
     public string Output
     {

@@ -22,12 +22,11 @@ public class ParseRecv{
 	/// Unknown command IDs fall through and are ignored. The null check here lets handlers assume
 	/// data is non-null.
 	/// </summary>
-	public static void OnProcess(byte CmdID,byte[] byData)
+	public static void OnProcess(byte CmdID,byte[] data)
 	{
-		if (byData == null) {
+		if (data == null) {
 			return;
 		}
-		byte[] data = byData;
 		int nLen = data.Length;
 		switch(CmdID)
 		{
@@ -151,8 +150,7 @@ public class ParseRecv{
 		if (nLen != 2)
 			return;
 		// The two bytes are read as a ushort in machine byte order.
-		ushort wProperty = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		GameData.g_wRoomProperty = wProperty;
+		GameData.g_wRoomProperty = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
 	}
 
 	private static void OnUserEnter(byte[] data, int nLen)
@@ -468,9 +466,7 @@ public class ParseRecv{
 			return;
 		}
 		GameDef.KICK_REASON info = (GameDef.KICK_REASON)PublicTools.Converter.BytesToStruct2(data, typeof(GameDef.KICK_REASON));
-		ushort wKickedUserID = info.wUserID;
-		byte cbReason = info.cbReason;
-		switch (cbReason){
+		switch (info.cbReason){
 		case 1:	// 异常踢出游戏
 			break;
 		case 2:	// 其它

@@ -124,11 +124,10 @@ public class TranslateToGame
     private static int Transfer<T>(T ins, string sFunc, int tag)
     {
         //将数据序列化
-        T tIns = ins;
         MemoryStream tMS = new MemoryStream();
 
         tMS.Position = 0;
-        Serializer.Serialize<T>(tMS, tIns);
+        Serializer.Serialize<T>(tMS, ins);
 
         // StreamToBytes reads from the current position, so the stream must be rewound after
         // serializing.

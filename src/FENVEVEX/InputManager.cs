@@ -34,20 +34,12 @@ namespace FENVEVEX
         /// <returns></returns>
         public float GetHorizontalL()
         {
-            float value = 0;
-
             // Mathf.Sign returns 1 for zero, so only a negative invert value flips the axis.
-            value = Mathf.Sign(JSA.Invert_H_L) * Input.GetAxis(JoyStickAxis.H_L);
-
-            return value;
+            return Mathf.Sign(JSA.Invert_H_L) * Input.GetAxis(JoyStickAxis.H_L);
         }
         public float GetVerticalL()
         {
-            float value = 0;
-
-            value = Mathf.Sign(JSA.Invert_V_L) * Input.GetAxis(JoyStickAxis.V_L);
-
-            return value;
+            return Mathf.Sign(JSA.Invert_V_L) * Input.GetAxis(JoyStickAxis.V_L);
         }
         /// <summary>
         /// 右杆方向
@@ -55,19 +47,11 @@ namespace FENVEVEX
         /// <returns></returns>
         public float GetHorizontalR()
         {
-            float value = 0;
-
-            value = Mathf.Sign(JSA.Invert_H_R) * Input.GetAxis(JoyStickAxis.H_R);
-
-            return value;
+            return Mathf.Sign(JSA.Invert_H_R) * Input.GetAxis(JoyStickAxis.H_R);
         }
         public float GetVerticalR()
         {
-            float value = 0;
-
-            value = Mathf.Sign(JSA.Invert_V_R) * Input.GetAxis(JoyStickAxis.V_R);
-
-            return value;
+            return Mathf.Sign(JSA.Invert_V_R) * Input.GetAxis(JoyStickAxis.V_R);
         }
         /// <summary>
         /// D键方向
@@ -75,19 +59,11 @@ namespace FENVEVEX
         /// <returns></returns>
         public float GetHorizontalD()
         {
-            float value = 0;
-
-            value = Mathf.Sign(JSA.Invert_H_D) * Input.GetAxis(JoyStickAxis.H_D);
-
-            return value;
+            return Mathf.Sign(JSA.Invert_H_D) * Input.GetAxis(JoyStickAxis.H_D);
         }
         public float GetVerticalD()
         {
-            float value = 0;
-
-            value = Mathf.Sign(JSA.Invert_V_D) * Input.GetAxis(JoyStickAxis.V_D);
-
-            return value;
+            return Mathf.Sign(JSA.Invert_V_D) * Input.GetAxis(JoyStickAxis.V_D);
         }
         #endregion
 
