@@ -42,11 +42,10 @@ public class GameData
         {
             if (m_UserInfoList[i].wUserID == uID)
             {
-                // The entry is read, changed and written back, which is needed if the type is a
-                // struct.
-                GameDef.USER_INFO var = m_UserInfoList[i];
-                var.nState = nState;
-                m_UserInfoList[i] = var;
+                // USER_INFO is a struct, so the entry is read, changed and written back.
+                GameDef.USER_INFO info = m_UserInfoList[i];
+                info.nState = nState;
+                m_UserInfoList[i] = info;
                 flag = true;
 				// Fires once for every matching entry, passing the chair found for that user.
 				TranslateToGame.PlayerStateChanged(GetChair(uID), nState);

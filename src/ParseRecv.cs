@@ -73,7 +73,7 @@ public class ParseRecv{
 			OnGameMessage(data, nLen);
 			break;
 		case 104:
-			OnGameDimiss(data, nLen);
+			OnGameDismiss(data, nLen);
 			break;
 		case 20:
 			OnGamePostData(data, nLen);
@@ -100,7 +100,7 @@ public class ParseRecv{
 			OnRecvGameOption(data, nLen);
 			break;
 		case 41:
-			OnRecvRecvExtInfo(data, nLen);
+			OnRecvExtInfo(data, nLen);
 			break;
 		case 45:
 			OnLinkLost(data,nLen);
@@ -164,7 +164,7 @@ public class ParseRecv{
 			UserInfoData.getInstance.userSelf.userName = PublicTools.Converter.GetGBStr(info.szUserName);
 			UserInfoData.getInstance.userSelf.faceID = info.wFaceID;
 			UserInfoData.getInstance.userSelf.netTimelag = info.wNetTimelag;
-			UserInfoData.getInstance.userSelf.chaiID = info.cChair;
+			UserInfoData.getInstance.userSelf.chairID = info.cChair;
 			UserInfoData.getInstance.userSelf.scoreBuf = info.lScoreBuf;
 		}
 
@@ -176,7 +176,7 @@ public class ParseRecv{
 			TUI.userName = PublicTools.Converter.GetGBStr (info.szUserName);
 			TUI.faceID = info.wFaceID;
 			TUI.netTimelag = info.wNetTimelag;
-			TUI.chaiID = info.cChair;
+			TUI.chairID = info.cChair;
 			TUI.scoreBuf = info.lScoreBuf;
 
 			ObjPlayerList.SendMessage ("AddPlayerMessage", TUI);
@@ -412,7 +412,7 @@ public class ParseRecv{
 	/// <summary>
 	/// Returns true only when len is at least 4 and the first byte is 2..5.
 	/// </summary>
-	private static bool OnGameDimiss(byte[] data, int len){
+	private static bool OnGameDismiss(byte[] data, int len){
 		if (len < 4){
 			return false;
 		}
@@ -489,7 +489,7 @@ public class ParseRecv{
 	/// For an entry that already has a slot, AddPlayerMessage activates it and binds the database
 	/// ID.
 	/// </summary>
-	private static void OnRecvRecvExtInfo(byte[] data, int nLen){
+	private static void OnRecvExtInfo(byte[] data, int nLen){
 		int size = System.Runtime.InteropServices.Marshal.SizeOf(default(GameDef.USER_OTHER_INFO));
 		if (data == null || nLen != size){
 			return;

@@ -43,15 +43,15 @@ public class PublicTools{
 		/// <param name="bytes">byte数组</param>
 		/// <param name="type">结构体类型</param>
 		/// <returns>转换后的结构体</returns>
-		public static object BytesToStruct(byte[] bytes, Type strcutType)
+		public static object BytesToStruct(byte[] bytes, Type type)
 		{
-			int size = Marshal.SizeOf(strcutType);
+			int size = Marshal.SizeOf(type);
 			IntPtr buffer = Marshal.AllocHGlobal(size);
 			try
 			{
 				// Throws if bytes is shorter than the struct size.
 				Marshal.Copy(bytes, 0, buffer, size);
-				return Marshal.PtrToStructure(buffer, strcutType);
+				return Marshal.PtrToStructure(buffer, type);
 			}
 			finally
 			{

@@ -10,7 +10,7 @@ public class UserInfoData
 			set;
 		}
 		
-		public byte chaiID{
+		public byte chairID{
 			get;
 			set;
 		}

@@ -74,7 +74,7 @@ public class TableStateTests
         Assert.True(updated);
         Assert.Equal("我自己", Users.userSelf.userName);
         Assert.Equal(3, Users.userSelf.faceID);
-        Assert.Equal(5, Users.userSelf.chaiID);
+        Assert.Equal(5, Users.userSelf.chairID);
         Assert.Equal(new[] { 900, 1, 0, 0, 0 }, Users.userSelf.scoreBuf);
         Assert.Equal(123456UL, Users.userSelf.dataBaseID);
         Assert.Equal(5, GameData.g_stMyselfUserInfo.wUserID);
