@@ -132,7 +132,7 @@ public class BulletAction : MonoBehaviour {
         {
             // The effect is spawned where the bullet is, whatever the bullet type. Only normal
             // bullets are deactivated; through bullets keep flying.
-            UnityToLua.CreatResouce("TX_bullet", "UIS/Canvas/Panel/Bullets", my.anchoredPosition3D, new Vector3(1, 1, 1), Vector3.zero);
+            UnityToLua.CreatResouce("TX_bullet", "UIS/Canvas/Panel/Bullets", my.anchoredPosition3D, Vector3.one, Vector3.zero);
         }
         catch
         {

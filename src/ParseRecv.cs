@@ -206,9 +206,9 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		// 65535 (ushort max) and any ID of 1024 or more are rejected before the user tables are
+		// ushort.MaxValue and any ID of 1024 or more are rejected before the user tables are
 		// touched; the same rule applies in every status handler below.
-		if (wUserID == 65535 || wUserID >= 1024){
+		if (wUserID == ushort.MaxValue || wUserID >= 1024){
 			return;
 		}
 		GameData.UpdateUserStatus(wUserID, (int)USER_STATUS.US_OFFLINE);
@@ -219,7 +219,7 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024)
+		if (wUserID == ushort.MaxValue || wUserID >= 1024)
 		{
 			return;
 		}
@@ -235,7 +235,7 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024){
+		if (wUserID == ushort.MaxValue || wUserID >= 1024){
 			return;
 		}
 		GameData.UpdateUserStatus(wUserID, (int)USER_STATUS.US_PLAYING);
@@ -249,7 +249,7 @@ public class ParseRecv{
 		if (nLen != 42)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024){
+		if (wUserID == ushort.MaxValue || wUserID >= 1024){
 			return;
 		}
 		// Users not in the table (index -1) are ignored.
@@ -269,7 +269,7 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024)
+		if (wUserID == ushort.MaxValue || wUserID >= 1024)
 			return;
 		GameData.UpdateUserStatus(wUserID, (int)USER_STATUS.US_READY);
 		TranslateToGame.GameReady(wUserID);
@@ -280,7 +280,7 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024){
+		if (wUserID == ushort.MaxValue || wUserID >= 1024){
 			return;
 		}
 	}
@@ -290,7 +290,7 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024){
+		if (wUserID == ushort.MaxValue || wUserID >= 1024){
 			return;
 		}
 		GameData.UpdateUserStatus(wUserID, (int)USER_STATUS.US_PLAYING);
@@ -301,7 +301,7 @@ public class ParseRecv{
 		if (nLen < 2)
 			return;
 		ushort wUserID = (ushort)PublicTools.Converter.BytesToStruct2(data, typeof(ushort));
-		if (wUserID == 65535 || wUserID >= 1024){
+		if (wUserID == ushort.MaxValue || wUserID >= 1024){
 			return;
 		}
 		GameData.UpdateUserStatus(wUserID, (int)USER_STATUS.US_SIT);

@@ -65,8 +65,8 @@ public class TranslateToGame
         pbInfo.chair = info.cChair;
         pbInfo.status = info.nState;
 
-        // Copies exactly 5 scores, so lScoreBuf must have at least 5 entries.
-        for (int i = 0; i < 5; i++)
+        // Copies exactly SCORE_LEN scores, so lScoreBuf must have at least that many entries.
+        for (int i = 0; i < GameDef.SCORE_LEN; i++)
         {
             pbInfo.score_buf.Add(info.lScoreBuf[i]);
         }

@@ -39,7 +39,7 @@ public class UserInfoData
 		/// The setter copies into a fixed 5-slot array, so the reference never changes. Null clears
 		/// it, longer input is truncated, and shorter input leaves the tail as it was.
 		/// </summary>
-		private int[] _scoreBuf = new int[5];
+		private int[] _scoreBuf = new int[GameDef.SCORE_LEN];
 		public int[] scoreBuf{
 			get{
 				return _scoreBuf;
