@@ -15,18 +15,12 @@ public class Tick
     public event CallbackEvent Listioner;
 
     public void CallBack()
-
     {
-
         // With no subscribers the event is null, so invoking would throw.
         if (Listioner != null)
-
         {
-
             Listioner();
-
         }
-
     }
 
 }
