@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Quick phrases (job 7), the player list (job 8) and the user panel (job 9).</summary>
+/// <summary>Quick phrases, the player list and the user panel.</summary>
 public class PanelTests
 {
     private const string Phrase1 = "大家好，很高兴见到各位！";
@@ -19,7 +19,7 @@ public class PanelTests
         Setup.Reset();
     }
 
-    // ---- 7: quick phrases
+    // ---- quick phrases
 
     [Fact]
     public void StartFilledTheDropdownAndChoosingCopiesThePhrase()
@@ -53,7 +53,7 @@ public class PanelTests
         }
     }
 
-    // ---- 8: player list
+    // ---- player list
 
     private static void Join(ushort id, string name, uint dbid, params int[] scores)
     {
@@ -173,7 +173,7 @@ public class PanelTests
         Assert.Equal(empty, List.item[1].GetComponent<Image>().color);
     }
 
-    // ---- 9: user panel
+    // ---- user panel
 
     private static Text PanelText(string name)
     {

@@ -4,7 +4,7 @@ using FENVEVEX;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Tweens (job 15) and effects (job 18), on objects of their own, destroyed after.</summary>
+/// <summary>Tweens and effects, on objects of their own, destroyed after.</summary>
 public class TweenTests : IDisposable
 {
     private readonly List<GameObject> made = new List<GameObject>();
@@ -127,7 +127,7 @@ public class TweenTests : IDisposable
         Assert.Equal(0.5f, Progress(go, "scale"));
     }
 
-    // ---- 18: effects
+    // ---- effects
 
     [Fact]
     public void AnimPlayPlaysEveryFilledSlotOnEnable()
