@@ -216,9 +216,9 @@ public class AssetsBundleControl : MonoBehaviour
             Debug.LogError("Error:: Get Manifest Faied!");
             yield break;
         }
-        AssetBundleManifest mainfest = ab1Manifest.LoadAsset("AssetBundleManifest") as AssetBundleManifest;
-        yield return mainfest;
-        string[] strs = mainfest.GetAllAssetBundles();  // 获取当前平台下关联的所有AssetBundle名称   
+        AssetBundleManifest manifest = ab1Manifest.LoadAsset("AssetBundleManifest") as AssetBundleManifest;
+        yield return manifest;
+        string[] strs = manifest.GetAllAssetBundles();  // 获取当前平台下关联的所有AssetBundle名称   
         yield return strs;
 
         for (int i = 0; i < strs.Length; i++)
@@ -248,7 +248,7 @@ public class AssetsBundleControl : MonoBehaviour
             // Outside the editor, the bundles "messagetag" and "luascripts" must exist, or this
             // indexer throws and the coroutine stops before InitLua.
             yield return UnPackTag(AssetsDic["messagetag"]);
-            PlayerPrefs.SetString("messagetag", mainfest.GetAssetBundleHash("messagetag").ToString());  
+            PlayerPrefs.SetString("messagetag", manifest.GetAssetBundleHash("messagetag").ToString());  
             // The Lua files must be on disk before InitLua runs, so this order matters.
             yield return UnPack(AssetsDic["luascripts"]);   // 解压缩之后 将脚本自动放置到各自的文件夹下
         }
